@@ -20,6 +20,7 @@ public class HelicopterController : MonoBehaviour
         body = GetComponent<Rigidbody>();
         OpenLocalFuel = DB.Fuel;
         EngineForceValue = 0;
+        RightTurn = LeftTurn = ForwardRoll = BackRoll = false;
     }
 
     void FixedUpdate()
