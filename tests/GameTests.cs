@@ -122,10 +122,12 @@ public class HangarTests : Play
     [Fact]
     public void ShopCountsHeldButtonsPricesAndBuys()
     {
+        var field = Host.Find("_2А42Input").GetComponent<InputField>();
         Do("click Handlers plusDown _2А42Input", "frames 20", "click Handlers plusUp");
+        int held = int.Parse(field.text);
         Do("click Handlers minusDown _2А42Input", "frames 4", "click Handlers minusUp");
-        int amount = int.Parse(Host.Find("_2А42Input").GetComponent<InputField>().text);
-        Assert.InRange(amount, 1, 5);
+        int amount = int.Parse(field.text);
+        Assert.InRange(amount, 1, held - 1);
         Do("click Handlers SetItemsPrices 2А42_Price_Text");
         Assert.True(Shown("2А42_Price_Text: " + amount * 10 + " $"));
 
@@ -247,6 +249,11 @@ public class MissionTests : Play
         Assert.Equal(height, helicopter.position.y, 0.2);
         Assert.InRange(helicopter.eulerAngles.y, 50, 70);
         Assert.True(HelicopterController.OpenSpeed > 5);
+        Do("click Handlers LeftTurnDown", "click Handlers BackRollDown", "frames 100", "click Handlers LeftTurnUp", "frames 50");
+        Assert.InRange((helicopter.eulerAngles.y + 180) % 360, 175, 185);
+        var velocity = helicopter.GetComponent<Rigidbody>().velocity;
+        Assert.True(velocity.x * helicopter.forward.x + velocity.z * helicopter.forward.z < -5);
+        Do("click Handlers BackRollUp");
 
         Do("click Handlers IsHoverChange");
         for (int i = 0; i < 15; i++) Do("click Handlers RemoveForce");
