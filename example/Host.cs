@@ -54,7 +54,8 @@ public static class Host
                     break;
             }
         }
-        catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException || e is NullReferenceException)
+        catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException || e is NullReferenceException
+            || e is InvalidCastException || e is OverflowException)
         {
             Out.WriteLine("? " + e.Message);
         }

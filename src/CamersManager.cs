@@ -15,6 +15,7 @@ public class CamersManager : MonoBehaviour
         C8CameraStatic = C8Camera;
         RotateAroundCameraStatic = RotateAroundCamera;
         ShkvalCameraStatic = ShkvalCamera;
+        enabledCamera = 0;
     }
 
     public static void CameraSwitcher()

@@ -14,6 +14,9 @@ public class MissionsManager : MonoBehaviour
 
     void Awake()
     {
+        PointsContainer = 0;
+        IsMissionComplite = IsMissionFail = false;
+        _timerForComplite = _timerForFail = 20;
         switch (DB.PlayLevelId)
         {
             case 1:

@@ -17,8 +17,6 @@ public abstract class Play
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "ka50-test-" + Guid.NewGuid() + ".json");
         DB.Gun2А42Bullets = DB.C8Bullets = DB.VikhrBullets = DB.Fuel = DB.Health = 0;//past DB's buffers
         Time.timeScale = 1;
-        CamersManager.enabledCamera = 0;
-        MissionsManager.PointsContainer = 0;
         Host.Out = TextWriter.Null;
         Host.Start();
     }
@@ -169,6 +167,8 @@ public class HangarTests : Play
         Do("type VikhrInput", "click Handlers BuyItem 3");
         Assert.Equal((0, 100), (DB.VikhrBullets, DB.Money));
         Assert.False(Shown("LessMoneyNotification"));
+        Do("type FuelInput -5", "click Handlers BuyItem 5", "click Handlers BuyItem", "click Handlers BuyItem 99999999999");
+        Assert.Equal((100, 100), (DB.Fuel, DB.Money));
     }
 
     [Fact]
@@ -284,6 +284,10 @@ public class MissionTests : Play
             Do("click Handlers CameraSwitcher");
             Assert.Equal(cameras.Split(' '), Cameras());
         }
+        Do("click Handlers CameraSwitcher", "click Handlers OpenMainMenu");
+        Mission();
+        Throttle(20);
+        Assert.True(Shown("EngineForceFiled:   Engine: 20 %"));
     }
 
     [Fact]
@@ -324,6 +328,12 @@ public class MissionTests : Play
     [Fact]
     public void PointsAtTheGoalOpenTheNextLevel()
     {
+        Mission();
+        Do("click MissionsManager OpenLevelByPoints 2", "click Handlers OpenMainMenu");
+        Mission();
+        Do("click MissionsManager OpenLevelByPoints 1");
+        Assert.True(Shown("MissionPurpose: 1/3"));
+        Do("click Handlers OpenMainMenu");
         Mission();
         Do("click MissionsManager OpenLevelByPoints 2");
         Assert.True(Shown("MissionPurpose: 2/3"));

@@ -240,7 +240,7 @@ namespace MainMenuUIComponents
 						 {
 							 s="0";
 						 }
-						 e=System.Convert.ToInt32(s);//получаем текущее значение
+						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
 						  canBuyCount=460 - DB.Gun2А42Bullets;//сколько максимально можно купить
 						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
@@ -276,7 +276,7 @@ namespace MainMenuUIComponents
 						 {
 							 s="0";
 						 }
-						 e=System.Convert.ToInt32(s);//получаем текущее значение
+						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
 						 canBuyCount=40 - DB.C8Bullets;
 						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
@@ -311,7 +311,7 @@ namespace MainMenuUIComponents
 						 {
 							 s="0";
 						 }
-						 e=System.Convert.ToInt32(s);//получаем текущее значение
+						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
 						 canBuyCount=12 - DB.VikhrBullets;
 						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
@@ -346,7 +346,7 @@ namespace MainMenuUIComponents
 						 {
 							 s="0";
 						 }
-						 e=System.Convert.ToInt32(s);//получаем текущее значение
+						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
 						 canBuyCount=100 - DB.Health;
 						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
@@ -381,7 +381,7 @@ namespace MainMenuUIComponents
 						 {
 							 s="0";
 						 }
-						 e=System.Convert.ToInt32(s);//получаем текущее значение
+						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
 						 canBuyCount=100 - DB.Fuel;
 						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
