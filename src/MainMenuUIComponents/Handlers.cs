@@ -18,11 +18,11 @@ namespace MainMenuUIComponents
 		public static InputField CurrentField;
 
 		private int maxItemCount;
-		private string s;
-		private int e;
+		private string inputText;
+		private int inputCount;
 		private int canBuyCount;
 		private int price;
-		private int item;
+		private int buyCount;
 
 		public void Start()
 		{
@@ -61,11 +61,11 @@ namespace MainMenuUIComponents
 		  {
 				if(IsPlus)
 				{
-					incriminateField(CurrentField);			   
+					incrementField(CurrentField);			   
 				}
 				if(IsMinus)
 				{
-					decriminateField(CurrentField);			   
+					decrementField(CurrentField);			   
 				}
 		  }
 
@@ -172,7 +172,7 @@ namespace MainMenuUIComponents
 					IsMinus=false;				
 			}
 			 
-			 private void incriminateField(InputField field)
+			 private void incrementField(InputField field)
 			 {															 
 						 timer-=0.05f;					 
 					     if(field.text== string.Empty)
@@ -187,7 +187,7 @@ namespace MainMenuUIComponents
 								 }
 			 }
 
-			 private void decriminateField(InputField field)
+			 private void decrementField(InputField field)
 			 {								
 						 timer-=0.05f;	
 						 if(field.text== string.Empty)
@@ -235,27 +235,27 @@ namespace MainMenuUIComponents
 				 switch (ItemId)
 				 {
 					 case 1:
-					     s=display.GetComponent<Display>()._2А42Input.text.ToString();//получаем строку из поля ввода
-						 if(s==string.Empty)//если нет то 0
+					     inputText=display.GetComponent<Display>()._2А42Input.text;//получаем строку из поля ввода
+						 if(inputText==string.Empty)//если нет то 0
 						 {
-							 s="0";
+							 inputText="0";
 						 }
-						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
+						 inputCount=System.Math.Max(0, System.Convert.ToInt32(inputText));//получаем текущее значение
 						  canBuyCount=460 - DB.Gun2А42Bullets;//сколько максимально можно купить
-						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
+						if(inputCount > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
-							item=canBuyCount;
-							display.GetComponent<Display>()._2А42Input.text=string.Empty + (e-item) + string.Empty;
+							buyCount=canBuyCount;
+							display.GetComponent<Display>()._2А42Input.text=(inputCount-buyCount).ToString();
 						}else
 						{
-							item=e;
+							buyCount=inputCount;
 							display.GetComponent<Display>()._2А42Input.text="0";
 						}
 
-						price=item*DB.Gun2А42BulletsPrice;//вычисляем цену покупок
+						price=buyCount*DB.Gun2А42BulletsPrice;//вычисляем цену покупок
 						if(DB.Money>=price)//если у нас хватит денег, то пропускаем.
 						{
-							DB.Gun2А42Bullets+=item;//прибавляем предметы
+							DB.Gun2А42Bullets+=buyCount;//прибавляем предметы
 							DB.Money-=price;//убавляем деньги
 							if(!price.Equals(0))//если покупка произведена и она не нулевая, то издаем звук покупки
 							{
@@ -271,27 +271,27 @@ namespace MainMenuUIComponents
 					 break;
 					 
 					 case 2:
-					     s=display.GetComponent<Display>().C8Input.text.ToString();//получаем строку из поля ввода
-						 if(s==string.Empty)//если нет то 0
+					     inputText=display.GetComponent<Display>().C8Input.text;//получаем строку из поля ввода
+						 if(inputText==string.Empty)//если нет то 0
 						 {
-							 s="0";
+							 inputText="0";
 						 }
-						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
+						 inputCount=System.Math.Max(0, System.Convert.ToInt32(inputText));//получаем текущее значение
 						 canBuyCount=40 - DB.C8Bullets;
-						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
+						if(inputCount > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
-							item=canBuyCount;
-							display.GetComponent<Display>().C8Input.text=string.Empty + (e-item) + string.Empty;
+							buyCount=canBuyCount;
+							display.GetComponent<Display>().C8Input.text=(inputCount-buyCount).ToString();
 						}else
 						{
-							item=e;
+							buyCount=inputCount;
 							display.GetComponent<Display>().C8Input.text="0";
 						}
 
-						price=item*DB.C8BulletsPrice;//вычисляем цену покупок
+						price=buyCount*DB.C8BulletsPrice;//вычисляем цену покупок
 						if(DB.Money>=price)//если у нас хватит денег, то пропускаем.
 						{
-							DB.C8Bullets+=item;//прибавляем предметы
+							DB.C8Bullets+=buyCount;//прибавляем предметы
 							DB.Money-=price;//убавляем деньги
 							if(!price.Equals(0))//если покупка произведена и она не нулевая, то издаем звук покупки
 							{
@@ -306,27 +306,27 @@ namespace MainMenuUIComponents
 					 break;
 
 					 case 3:
-					     s=display.GetComponent<Display>().VikhrInput.text.ToString();//получаем строку из поля ввода
-						 if(s==string.Empty)//если нет то 0
+					     inputText=display.GetComponent<Display>().VikhrInput.text;//получаем строку из поля ввода
+						 if(inputText==string.Empty)//если нет то 0
 						 {
-							 s="0";
+							 inputText="0";
 						 }
-						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
+						 inputCount=System.Math.Max(0, System.Convert.ToInt32(inputText));//получаем текущее значение
 						 canBuyCount=12 - DB.VikhrBullets;
-						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
+						if(inputCount > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
-							item=canBuyCount;
-							display.GetComponent<Display>().VikhrInput.text=string.Empty + (e-item) + string.Empty;
+							buyCount=canBuyCount;
+							display.GetComponent<Display>().VikhrInput.text=(inputCount-buyCount).ToString();
 						}else
 						{
-							item=e;
+							buyCount=inputCount;
 							display.GetComponent<Display>().VikhrInput.text="0";
 						}
 
-						price=item*DB.VikhrBulletsPrice;//вычисляем цену покупок
+						price=buyCount*DB.VikhrBulletsPrice;//вычисляем цену покупок
 						if(DB.Money>=price)//если у нас хватит денег, то пропускаем.
 						{
-							DB.VikhrBullets+=item;//прибавляем предметы
+							DB.VikhrBullets+=buyCount;//прибавляем предметы
 							DB.Money-=price;//убавляем деньги
 							if(!price.Equals(0))//если покупка произведена и она не нулевая, то издаем звук покупки
 							{
@@ -341,27 +341,27 @@ namespace MainMenuUIComponents
 					 break;
 
 					 case 4:
-					    s=display.GetComponent<Display>().HealthInput.text.ToString();//получаем строку из поля ввода
-						 if(s==string.Empty)//если нет то 0
+					    inputText=display.GetComponent<Display>().HealthInput.text;//получаем строку из поля ввода
+						 if(inputText==string.Empty)//если нет то 0
 						 {
-							 s="0";
+							 inputText="0";
 						 }
-						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
+						 inputCount=System.Math.Max(0, System.Convert.ToInt32(inputText));//получаем текущее значение
 						 canBuyCount=100 - DB.Health;
-						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
+						if(inputCount > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
-							item=canBuyCount;
-							display.GetComponent<Display>().HealthInput.text=string.Empty + (e-item) + string.Empty;
+							buyCount=canBuyCount;
+							display.GetComponent<Display>().HealthInput.text=(inputCount-buyCount).ToString();
 						}else
 						{
-							item=e;
+							buyCount=inputCount;
 							display.GetComponent<Display>().HealthInput.text="0";
 						}
 
-						price=item*DB.HealthPrice;//вычисляем цену покупок
+						price=buyCount*DB.HealthPrice;//вычисляем цену покупок
 						if(DB.Money>=price)//если у нас хватит денег, то пропускаем.
 						{
-							DB.Health+=item;//прибавляем предметы
+							DB.Health+=buyCount;//прибавляем предметы
 							DB.Money-=price;//убавляем деньги
 							if(!price.Equals(0))//если покупка произведена и она не нулевая, то издаем звук покупки
 							{
@@ -376,27 +376,27 @@ namespace MainMenuUIComponents
 					 break;
 
 					 case 5:
-					    s=display.GetComponent<Display>().FuelInput.text.ToString();//получаем строку из поля ввода
-						 if(s==string.Empty)//если нет то 0
+					    inputText=display.GetComponent<Display>().FuelInput.text;//получаем строку из поля ввода
+						 if(inputText==string.Empty)//если нет то 0
 						 {
-							 s="0";
+							 inputText="0";
 						 }
-						 e=System.Math.Max(0, System.Convert.ToInt32(s));//получаем текущее значение
+						 inputCount=System.Math.Max(0, System.Convert.ToInt32(inputText));//получаем текущее значение
 						 canBuyCount=100 - DB.Fuel;
-						if(e > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
+						if(inputCount > canBuyCount)//если есть ограничения, значит обнуляем экран, оставляя разницу
 						{
-							item=canBuyCount;
-							display.GetComponent<Display>().FuelInput.text=string.Empty + (e-item) + string.Empty;
+							buyCount=canBuyCount;
+							display.GetComponent<Display>().FuelInput.text=(inputCount-buyCount).ToString();
 						}else
 						{
-							item=e;
+							buyCount=inputCount;
 							display.GetComponent<Display>().FuelInput.text="0";
 						}
 
-						price=item*DB.FuelPrice;//вычисляем цену покупок
+						price=buyCount*DB.FuelPrice;//вычисляем цену покупок
 						if(DB.Money>=price)//если у нас хватит денег, то пропускаем.
 						{
-							DB.Fuel+=item;//прибавляем предметы
+							DB.Fuel+=buyCount;//прибавляем предметы
 							DB.Money-=price;//убавляем деньги
 							if(!price.Equals(0))//если покупка произведена и она не нулевая, то издаем звук покупки
 							{
