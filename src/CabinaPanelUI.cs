@@ -41,7 +41,7 @@ public class CabinaPanelUI : MonoBehaviour {
     #region Speed
 
     public GameObject Speed;
-    private Text SpeedC;
+    private Text SpeedComponent;
     #endregion
 
     #region Shkval For Aiming
@@ -59,7 +59,7 @@ public class CabinaPanelUI : MonoBehaviour {
         C8BulletsComponent         = C8Bullets.GetComponentInChildren<Text>();
         VikhrBulletsComponent      = VikhrBullets.GetComponentInChildren<Text>();
 
-        SpeedC = Speed.GetComponentInChildren<Text>();
+        SpeedComponent = Speed.GetComponentInChildren<Text>();
         DistanceToGroundComponent  = DistanceToGround.GetComponentInChildren<Text>();
 
         UpdateCabineUI();
@@ -76,30 +76,28 @@ public class CabinaPanelUI : MonoBehaviour {
 
     private void UpdateCabineUI() {
 
-        int engineForce = (int)HelicopterController.OpenEngineForce;
-        EngineForceFiledComponent.text = "  Engine: " + engineForce + " %";
+        EngineForceFiledComponent.text = "  Engine: " + (int)HelicopterController.OpenEngineForce + " %";
 
-        int fuelForce = (int)HelicopterController.OpenLocalFuel;
-        FuelFieldComponent.text = "  Fuel: " + fuelForce + " %";
+        FuelFieldComponent.text = "  Fuel: " + (int)HelicopterController.OpenLocalFuel + " %";
 
         HealthFieldComponent.text = "  Health: " + DB.Health + " %";
 
-        _2a24StatsBulletsComponent.text = string.Empty + DB.Gun2А42Bullets + string.Empty;
-        C8BulletsComponent.text = string.Empty + DB.C8Bullets + string.Empty;
-        VikhrBulletsComponent.text = string.Empty + DB.VikhrBullets + string.Empty;
+        _2a24StatsBulletsComponent.text = DB.Gun2А42Bullets.ToString();
+        C8BulletsComponent.text = DB.C8Bullets.ToString();
+        VikhrBulletsComponent.text = DB.VikhrBullets.ToString();
 
         AttitudeIndicator.transform.localEulerAngles = new Vector3(0, 0, transform.eulerAngles.z);
 
-        DistanceToGroundComponent.text = string.Empty + (int)HelicopterController.OpenDistanceToGround + "0";
+        DistanceToGroundComponent.text = (int)HelicopterController.OpenDistanceToGround + "0";
 
         int speed = (int)HelicopterController.OpenSpeed;
         if (speed > 0)
         {
-            SpeedC.text = string.Empty + speed + string.Empty;
+            SpeedComponent.text = speed.ToString();
         }
         else
         {
-            SpeedC.text = string.Empty + 0 + string.Empty;
+            SpeedComponent.text = "0";
         }
     }
 }

@@ -180,7 +180,7 @@ namespace MainMenuUIComponents
 
 		public void SetMissionDescriptionAndTitle(int PlayLevelId)
 		{
-			MissionDescriptionText.GetComponent<Text>().text=dictionary["mission_" + PlayLevelId + string.Empty].ToString();
+			MissionDescriptionText.GetComponent<Text>().text=dictionary["mission_" + PlayLevelId].ToString();
 			MissionTitleText.GetComponent<Text>().text=dictionary["Mission"].ToString() + " " + PlayLevelId;
 		}
 
