@@ -39,7 +39,7 @@ public class HelicopterController : MonoBehaviour
 
         if (OpenEngineForce > 0)//подъемная сила и тяга: к нужной скорости, в обход силы тяжести
         {
-            float climb = GameMenuUIComponents.Display.IsHoveR ? 0 : (OpenEngineForce - TakeOffForce) * ClimbSpeed;
+            float climb = GameMenuUIComponents.Display.IsHover ? 0 : (OpenEngineForce - TakeOffForce) * ClimbSpeed;
             float speed = ForwardRoll ? FlySpeed : BackRoll ? -FlySpeed / 2 : 0;
             Vector3 targetVelocity = transform.forward * speed + Vector3.up * climb;
             body.AddForce(((targetVelocity - body.velocity) * 2f + Vector3.up * 9.81f) * body.mass);

@@ -11,7 +11,7 @@ namespace GameMenuUIComponents
 
 		public GameObject Control, Weaponry, PauseMenu;
 		public static GameObject ControlStatic, WeaponryStatic, PauseMenuStatic;
-		public static bool IsHoveR;
+		public static bool IsHover;
 
 		public GameObject MissionPurpose;
 		public GameObject Notification;//панель результата миссии
@@ -22,7 +22,7 @@ namespace GameMenuUIComponents
 			ControlStatic=Control;
 			WeaponryStatic=Weaponry;
 			PauseMenuStatic=PauseMenu;
-			IsHoveR=false;
+			IsHover=false;
 		}
 
 		void Start()

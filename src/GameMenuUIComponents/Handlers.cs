@@ -68,7 +68,7 @@ namespace GameMenuUIComponents
 
 		public void IsHoverChange()
 		{
-			Display.IsHoveR=!Display.IsHoveR;
+			Display.IsHover=!Display.IsHover;
 		}
 
 		public void RightTurnDown(){HelicopterController.RightTurn=true;}
